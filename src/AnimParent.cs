@@ -75,11 +75,10 @@ public class AnimParent : MonoBehaviour {
 		// one delay.
 		curFrame++;
 		yield return new WaitForSeconds(aniFps);
-		gameObject.renderer.material.SetTexture("_MainTex", tex_ani[curFrame]);
 
-		// Playback wraps back to 0 once the last frame is shown; OncePlay stops there and resets
-		// to the first texture.
-		if( curFrame >= tex_ani.Length-1) {
+		// Past the last frame playback wraps back to 0; OncePlay stops there and resets to the
+		// first texture.
+		if( curFrame >= tex_ani.Length) {
 			curFrame = 0;
 			if(OncePlay){
 				gameObject.renderer.material.SetTexture("_MainTex", tex_ani[0]);
@@ -88,6 +87,7 @@ public class AnimParent : MonoBehaviour {
 				yield break;
 			}
 		}
+		gameObject.renderer.material.SetTexture("_MainTex", tex_ani[curFrame]);
 		b_CoroutineStart = true;
 	}
 
