@@ -20,27 +20,21 @@ public static class Scenes {
 		return Engine.Objects.Find(o => o.name == name);
 	}
 
-	public static bool Press(string name) { return At(name, Engine.Press); }
+	public static bool Press(string name) { return At(ScreenPoint(name), Engine.Press); }
 
-	public static bool Release(string name) { return At(name, Engine.Release); }
+	public static bool Release(string name) { return At(ScreenPoint(name), Engine.Release); }
 
 	// Press on the object in one frame, release there in the next.
 	public static bool Click(string name) {
 		Vector3 point = ScreenPoint(name);
-		if (point.z < 0) return false;
-		Engine.Press(point);
-		Engine.Frame(FrameLength);
-		Engine.Release(point);
-		Engine.Frame(FrameLength);
-		return true;
+		return At(point, Engine.Press) && At(point, Engine.Release);
 	}
 
 	public static void Wait(float seconds) {
 		for (float t = 0; t < seconds - 0.001f; t += FrameLength) Engine.Frame(FrameLength);
 	}
 
-	static bool At(string name, Action<Vector3> input) {
-		Vector3 point = ScreenPoint(name);
+	static bool At(Vector3 point, Action<Vector3> input) {
 		if (point.z < 0) return false;
 		input(point);
 		Engine.Frame(FrameLength);

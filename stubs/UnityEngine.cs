@@ -58,15 +58,11 @@ namespace UnityEngine {
 
 		// Calls the method of that name, private too, on each script of this object.
 		public void SendMessage(string methodName, SendMessageOptions options) {
-			bool received = false;
-			foreach (MonoBehaviour script in Scripts())
-				received |= Engine.Call(script, methodName);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.Log("SendMessage " + methodName + " has no receiver on " + name);
+			foreach (MonoBehaviour script in Scripts()) Engine.Call(script, methodName);
 		}
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver } // no error where none has the method
 
 	public class Component : Object {
 		public GameObject gameObject;
@@ -328,11 +324,9 @@ namespace UnityEngine {
 			routines.Add(new KeyValuePair<float, IEnumerator>(time + (wait == null ? 0 : wait.seconds), routine));
 		}
 
-		internal static bool Call(MonoBehaviour script, string methodName) {
+		internal static void Call(MonoBehaviour script, string methodName) {
 			MethodInfo method = script.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			if (method == null) return false;
-			method.Invoke(script, null);
-			return true;
+			if (method != null) method.Invoke(script, null);
 		}
 	}
 }
