@@ -221,6 +221,13 @@ public class GameTests {
 		Scenes.Click("Star");
 		Scenes.Wait(0.3f);
 		Assert.Equal("Star 1", Texture("Star"));
+
+		// A loop of one frame stays on it.
+		Scenes.Open(0, 800, 480);
+		AnimParent mascot = Find("Mascot").GetComponent<AnimParent>();
+		mascot.tex_ani = new[] { mascot.tex_ani[0] };
+		Scenes.Wait(2.5f);
+		Assert.Equal("Mascot", Texture("Mascot"));
 	}
 
 	[Fact]
