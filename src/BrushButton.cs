@@ -5,8 +5,6 @@ public class BrushButton : MonoBehaviour {
 	public Texture2D[] tex_Normal;
 
 	public GameObject obj_ColorManager;
-	
-	GameObject obj_temp;
 
 	// Use this for initialization
 	void Awake () {

@@ -4,9 +4,6 @@ public class ClickManager : MonoBehaviour {
 	
 	public static GameObject touchedObject;
 	
-	// 임시 변수.
-	GameObject tempObj;
-	
 	public GameObject pop;
 
 	void Awake()
