@@ -49,7 +49,7 @@ public class ClickManager : MonoBehaviour {
 	
 	
 	// 클릭된 오브젝트 리턴
-	public static GameObject getTouchedObjcet()
+	public static GameObject getTouchedObject()
 	{
 		if(touchedObject != null) {
 			return touchedObject;

@@ -18,7 +18,7 @@ public class mainManager : MonoBehaviour {
 	bool use = false; 
 	
 	/// <summary>
-	/// The first layout uses the current sub2Txt.languge; if it is not 1 to 4, nothing changes.
+	/// The first layout uses the current sub2Txt.language; if it is not 1 to 4, nothing changes.
 	/// </summary>
 	void Start () {
 		choosePosition();
@@ -52,23 +52,23 @@ public class mainManager : MonoBehaviour {
 				if(rcHit.collider.gameObject == settingBTN){
 					settingDialog.SetActiveRecursively(true);
 				}
-				// Language button i stores value i+1, both in sub2Txt.languge and in PlayerPrefs
+				// Language button i stores value i+1, both in sub2Txt.language and in PlayerPrefs
 				// under "languge".
 				if(rcHit.collider.gameObject == Language[0]){
 					print("what"+rcHit.collider.name);
-					sub2Txt.languge = 1;
+					sub2Txt.language = 1;
 					PlayerPrefs.SetInt("languge", 1);
 					choosePosition();
 				}else if(rcHit.collider.gameObject == Language[1]){
-					sub2Txt.languge = 2;
+					sub2Txt.language = 2;
 					PlayerPrefs.SetInt("languge", 2);
 					choosePosition();
 				}else if(rcHit.collider.gameObject == Language[2]){
-					sub2Txt.languge = 3;
+					sub2Txt.language = 3;
 					PlayerPrefs.SetInt("languge", 3);
 					choosePosition();
 				}else if(rcHit.collider.gameObject == Language[3]){
-					sub2Txt.languge = 4;
+					sub2Txt.language = 4;
 					PlayerPrefs.SetInt("languge", 4);
 					choosePosition();
 				}
@@ -84,7 +84,7 @@ public class mainManager : MonoBehaviour {
 	/// set of textures; the others use index 0. So each texture array needs at least two entries.
 	/// </summary>
 	void choosePosition(){
-		switch(sub2Txt.languge){
+		switch(sub2Txt.language){
 			case 1:
 				Choose.transform.localPosition = new Vector3 (-1.76f, 0.176f, -0.6f);
 				mainBG.renderer.material.mainTexture = mainBGTexture[0];

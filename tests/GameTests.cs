@@ -28,9 +28,9 @@ public class GameTests {
 	[Fact]
 	public void LanguageButtonSavesTheChoiceAndSetsTheLayout() {
 		Open(0);
-		Assert.Equal(0, sub2Txt.languge);
+		Assert.Equal(0, sub2Txt.language);
 		Scenes.Click("Language2");
-		Assert.Equal(2, sub2Txt.languge);
+		Assert.Equal(2, sub2Txt.language);
 		Assert.Equal(2, PlayerPrefs.GetInt("languge"));
 		Assert.Equal("(0.45, 0.18, -0.60)", Position("Choose"));
 		Assert.Equal(new[] { "Background 1", "Title 1", "Exit 1" }, new[] { Texture("Background"), Texture("Title"), Texture("Exit") });
@@ -43,12 +43,12 @@ public class GameTests {
 	public void SavedLanguageSetsTheLayoutAndAPressReleasedElsewhereDoesNothing() {
 		PlayerPrefs.SetInt("languge", 2);
 		Open(0);
-		Assert.Equal(2, sub2Txt.languge);
+		Assert.Equal(2, sub2Txt.language);
 		Assert.Equal("(0.45, 0.18, -0.60)", Position("Choose"));
 		Assert.Equal("Background 1", Texture("Background"));
 		Scenes.Press("Language4");
 		Scenes.Release("Title");
-		Assert.Equal(2, sub2Txt.languge);
+		Assert.Equal(2, sub2Txt.language);
 		Assert.Equal(2, PlayerPrefs.GetInt("languge"));
 		Assert.Equal("(0.45, 0.18, -0.60)", Position("Choose"));
 	}
