@@ -12,12 +12,8 @@ public class ResizingTextrue : MonoBehaviour {
 		// Awake. Each object that has this script scales its own transform once.
 		WidthSize = Screen.width / DefaultWidth;
 		HeightSize = Screen.height / DefaultHeight;
-		float x = transform.localScale.x * WidthSize;
-		float y = transform.localScale.y * HeightSize;
-		transform.localScale = new Vector3(x, y, 1);
+		transform.localScale = new Vector3(transform.localScale.x * WidthSize, transform.localScale.y * HeightSize, 1);
 		
-		float p1 = transform.position.x * WidthSize;
-		float p2 = transform.position.y * HeightSize;
-		transform.position = new Vector3(p1, p2, transform.position.z);
+		transform.position = new Vector3(transform.position.x * WidthSize, transform.position.y * HeightSize, transform.position.z);
 	}
 }

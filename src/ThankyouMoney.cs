@@ -10,7 +10,6 @@ public class ThankyouMoney : MonoBehaviour {
 	public static string Url;
 	
  	string starCnt; // 별갯수
-	string str;
 	
 	AndroidJavaClass cls_TelActivity;
 	
@@ -36,11 +35,9 @@ public class ThankyouMoney : MonoBehaviour {
 		// The point count is fetched from the Java side every frame; a null result shows as "0".
 		starCnt = cls_TelActivity.CallStatic<string>("get_point");
 		if(starCnt == null){
-			str = "0";
+			textMesh.text = "0";
 		}else{
-			str = starCnt;
+			textMesh.text = starCnt;
 		}
-		
-		textMesh.text = str;
 	}	
 }
