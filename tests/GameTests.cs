@@ -1,4 +1,4 @@
-// The jobs of the main menu and the paint page, through the example's scenes, driven by clicks and frames.
+// What the main menu and the paint page do, through the example's scenes, driven by clicks and frames.
 using System.Linq;
 using UnityEngine;
 using Xunit;
